@@ -1,0 +1,96 @@
+/*
+ * Holds one run's state as a mutable object with public setters. The constructor gives every field
+ * a starting value, and the collections start empty rather than null. After that, SetData swaps in
+ * whole result and log lists and restamps the time.
+ */
+using Obsalin_v25.Models;
+using System;
+using System.Collections.Generic;
+
+namespace Obsalin
+{
+    public class AppSession
+    {
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public string LastProcess { get; set; }
+        public string SearchKeyword { get; set; }
+        public string Category { get; set; }
+
+        public int TargetLimit { get; set; }
+        public bool IsDebug { get; set; }
+        public bool IsLoadImage { get; set; }
+
+        public int Page { get; set; }
+        public int ScrollKe { get; set; }
+
+        public bool IsProcessing { get; set; }
+        public bool IsStopScroll { get; set; }
+
+        public AppSettings Cfg { get; set; }
+
+        public List<LeadTarget> Targets { get; set; }
+        public List<Lead> Results { get; set; }
+        public List<Log> Logs { get; set; }
+
+        public List<string> ListIds { get; set; }
+        public List<string> ListIdsStr { get; set; }
+
+        public int JmlInsert { get; set; }
+        public int JmlUpdate { get; set; }
+        public int JmlIgnored { get; set; }
+
+        public DateTime LastUpdate { get; set; }
+
+        /// <summary>
+        /// Paging and scrolling start at 1 rather than 0, and the target limit starts at 10. The
+        /// cfg argument is kept as passed, with no null check.
+        /// </summary>
+        public AppSession(string code, string name, AppSettings cfg)
+        {
+            Code = code;
+            Name = name;
+            LastProcess = "";
+            SearchKeyword = "";
+            Category = "";
+
+            TargetLimit = 10;
+            IsDebug = false;
+            IsLoadImage = false;
+
+            Page = 1;
+            ScrollKe = 1;
+
+            IsProcessing = false;
+            IsStopScroll = false;
+
+            Cfg = cfg;
+
+            Targets = new List<LeadTarget>();
+            Results = new List<Lead>();
+            Logs = new List<Log>();
+
+            ListIds = new List<string>();
+            ListIdsStr = new List<string>();
+
+            JmlInsert = 0;
+            JmlUpdate = 0;
+            JmlIgnored = 0;
+
+            // LastUpdate is always stored in UTC, both here and in SetData.
+            LastUpdate = DateTime.UtcNow;
+        }
+
+        /// <summary>
+        /// Assigns the caller's list references without copying, so later changes to those lists
+        /// show in this session. Passing null replaces the lists with null.
+        /// </summary>
+        public void SetData(List<Lead> results, List<Log> logs)
+        {
+            Results = results;
+            Logs = logs;
+
+            LastUpdate = DateTime.UtcNow;
+        }
+    }
+}
