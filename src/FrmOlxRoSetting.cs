@@ -128,7 +128,7 @@ namespace Obsalin
             LblOptions.Text = trans.Options;
             IsSaveOnlyHasPhone.Text = trans.IsSaveOnlyHasPhone;
             LblInterval.Text = trans.Interval;
-            LblIntervalList.Text = trans.GetDetail;
+            LblIntervalList.Text = trans.GetList;
             LblIntervalNextPage.Text = trans.NextPage;
             LblIntervalDetail.Text = trans.GetDetail;
             LblSecond1.Text = trans.Seconds;

@@ -129,7 +129,7 @@ public class DialogTests
             Assert.Equal(Trans.Options, form.Text);
             Assert.Equal(Trans.Filters, Text(form, "TabFilters"));
             Assert.Equal(Trans.Password, Text(form, "LblPassword"));
-            Assert.Equal(Trans.GetDetail, Text(form, "LblIntervalList"));
+            Assert.Equal(Trans.GetList, Text(form, "LblIntervalList"));
             Assert.Equal(Trans.NextPage, Text(form, "LblIntervalNextPage"));
             Assert.Equal(Trans.ResetDefault, Text(form, "BtnReset"));
             Assert.Contains(form, App.TranslateForms);
