@@ -18,7 +18,7 @@ namespace Obsalin
 		public AppSettings() 
         {
 			PhoneFormat = "10";
-			FilterPhoneInitial = $"";
+			FilterPhoneInitial = "";
 			Username = "";
 			Password = "";
 			IsSaveOnlyHasPhone = false;
